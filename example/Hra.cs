@@ -189,9 +189,9 @@ public class Hra
         var pred = Stav();
         akce();
         var po = Stav();
-        var zmeny = po.Where(p => pred.TryGetValue(p.Key, out var byla) && byla != p.Value)
-            .Select(p => string.Join(" ", new[] { p.Key.objekt, p.Key.co, p.Value }.Where(s => s != "")))
-            .Concat(pred.Keys.Where(k => !po.ContainsKey(k) && (k.co == "" || po.ContainsKey((k.objekt, "")))).Select(k => $"{k.objekt} {k.co} gone".Replace("  ", " ")))
+        string Radek((string objekt, string co) k, string hodnota) => string.Join(" ", new[] { k.objekt, k.co, hodnota }.Where(s => s != ""));
+        var zmeny = po.Where(p => pred.TryGetValue(p.Key, out var byla) && byla != p.Value).Select(p => Radek(p.Key, p.Value))
+            .Concat(pred.Keys.Where(k => !po.ContainsKey(k) && (k.co == "" || po.ContainsKey((k.objekt, "")))).Select(k => Radek(k, "gone")))
             .Concat(zvuk?.played.Skip(zvuku).Select(c => "♪ " + c.name) ?? Enumerable.Empty<string>())
             .ToList();
         if (po[("scene", "")] != pred[("scene", "")])
