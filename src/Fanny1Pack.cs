@@ -367,6 +367,7 @@ public class Fanny1Pack : MonoBehaviour
     public void SchovejText()
     {
         JeInvoke = false;
+        CancelInvoke("SchovejText");
         dialogOkenko.SetActive(false);
         Debug.Log("Okénko schováno.");
     }

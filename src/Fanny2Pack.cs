@@ -686,6 +686,7 @@ public class Fanny2Pack : MonoBehaviour
     public void SchovejText()
     {
         JeInvoke = false;
+        CancelInvoke("SchovejText");
         dialogOkenko.SetActive(false);
         Debug.Log("Okénko schováno.");
     }

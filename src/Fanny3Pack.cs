@@ -114,8 +114,7 @@ public class Fanny3Pack : MonoBehaviour
                             ObjektivTlac.SetActive(false);
                             inventarik.SetActive(false);
                             // Opening the menu hides the objective and any remark. SchovejText
-                            // also clears JeInvoke, so a pending hide may still fire later but
-                            // only deactivates an already hidden window.
+                            // also clears JeInvoke and drops the remark's pending hide.
                             SchovejObjektiv();
                             SchovejText();
                             A0bjectsSoundManager.instance.PlaySound(A0bjectsSoundManager.instance.sound_menu);
@@ -563,6 +562,7 @@ public class Fanny3Pack : MonoBehaviour
     public void SchovejText()
     {
         JeInvoke = false;
+        CancelInvoke("SchovejText");
         dialogOkenko.SetActive(false);
     }
     /// <summary>

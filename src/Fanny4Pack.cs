@@ -31,6 +31,7 @@ public class Fanny4Pack : MonoBehaviour
     public void SchovejText()
     {
         JeInvoke = false;
+        CancelInvoke("SchovejText");
         dialogOkenko.SetActive(false);
     }
 

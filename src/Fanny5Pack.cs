@@ -185,6 +185,7 @@ public class Fanny5Pack : MonoBehaviour
     public void SchovejText()
     {
         JeInvoke = false;
+        CancelInvoke("SchovejText");
         dialogOkenko.SetActive(false);
     }
 

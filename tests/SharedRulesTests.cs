@@ -73,4 +73,18 @@ public class SharedRulesTests
         Assert.Null(hra.Bublina());
         Assert.True(hra.Vidim(mistnost));
     }
+
+    [Theory]
+    [InlineData(1, "CH_krabice", "CH_plakaty", "3.9")]
+    [InlineData(2, "BoxySklad", "KontSklad", "4.9")]
+    [InlineData(3, "StromLobby", "TechTech", "4.9")]
+    [InlineData(5, "Morfeus", "Mozky", "4.9")]
+    public void AfterAPanelTheOlderRemarksTimerLeavesTheNextRemark(int level, string prvni, string druha, string skoroJejiCas)
+    {
+        var hra = new Hra(level);
+        hra.Hraj("wait 7.5", "click " + prvni, "wait 1", "click MenuOpen", "set UiKlikani off", "wait 1", "click " + druha, "wait " + skoroJejiCas);
+        Assert.NotNull(hra.Bublina());
+        hra.Hraj("wait 0.2");
+        Assert.Null(hra.Bublina());
+    }
 }
