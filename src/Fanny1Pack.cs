@@ -346,12 +346,12 @@ public class Fanny1Pack : MonoBehaviour
     }
  
     /// <summary>
-    /// Shows the goal banner and hides it after 5 seconds; overlapping calls each schedule their
-    /// own hide.
+    /// Shows the goal banner and hides it after 5 seconds; an earlier pending hide is dropped first.
     /// </summary>
     public void UkazObjektiv()
     {
         ObjektivLevelu.SetActive(true);
+        CancelInvoke("SchovejObjektiv");
         Invoke("SchovejObjektiv", 5f);
         A0bjectsSoundManager.instance.PlaySound(A0bjectsSoundManager.instance.sound_objektiv);
     }

@@ -540,12 +540,13 @@ public class Fanny3Pack : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the objective banner and schedules it to hide after 8 s. Earlier scheduled hides are
-    /// not cancelled, so a banner shown again can close sooner than 8 s.
+    /// Shows the objective banner and schedules it to hide after 8 s. An earlier scheduled hide is
+    /// cancelled first, so a banner shown again stays its full 8 s.
     /// </summary>
     public void UkazObjektiv()
     {
         ObjektivLevelu.SetActive(true);
+        CancelInvoke("SchovejObjektiv");
         Invoke("SchovejObjektiv", 8f);
         A0bjectsSoundManager.instance.PlaySound(A0bjectsSoundManager.instance.sound_objektiv);
     }

@@ -20,6 +20,7 @@ public class Fanny4Pack : MonoBehaviour
     public void UkazObjektiv()
     {
         ObjektivLevelu.SetActive(true);
+        CancelInvoke("SchovejObjektiv");
         Invoke("SchovejObjektiv", 8f);
         A0bjectsSoundManager.instance.PlaySound(A0bjectsSoundManager.instance.sound_objektiv);
     }

@@ -168,8 +168,8 @@ public class Fanny5Pack : MonoBehaviour
     public void UkazObjektiv()
     {
         ObjektivLevelu.SetActive(true);
-        // The panel hides 8 s later; calling this again adds another pending hide without
-        // cancelling the earlier one.
+        // The panel hides 8 s later; calling this again drops the earlier pending hide.
+        CancelInvoke("SchovejObjektiv");
         Invoke("SchovejObjektiv", 8f);
         A0bjectsSoundManager.instance.PlaySound(A0bjectsSoundManager.instance.sound_objektiv);
     }
