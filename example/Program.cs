@@ -1,4 +1,4 @@
-// The start: does the engine's part for a level (1–5, 0 the main menu's background) and plays it from
+// The example: does the engine's part for a level (1–5, 0 the main menu's background) and plays it from
 // commands on standard input, one a line, printing what a player would see or hear change.
 using System;
 using System.Globalization;

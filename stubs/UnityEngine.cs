@@ -265,7 +265,7 @@ namespace UnityEngine
 
     public static class Cursor
     {
-        /// <summary>The stand-in's record of the cursor last set, for the start to show.</summary>
+        /// <summary>The stand-in's record of the cursor last set, for the example to show.</summary>
         public static Texture2D current { get; private set; }
 
         public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) => current = texture;
@@ -281,7 +281,7 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        /// <summary>The stand-in's record of the clips played, for the start to show.</summary>
+        /// <summary>The stand-in's record of the clips played, for the example to show.</summary>
         public readonly List<AudioClip> played = new List<AudioClip>();
 
         public void PlayOneShot(AudioClip clip) => played.Add(clip);

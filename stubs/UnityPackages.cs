@@ -19,7 +19,7 @@ namespace UnityEngine.Video
 {
     public class VideoPlayer : Behaviour
     {
-        /// <summary>The stand-in's record of how often the video was started, for the start to show.</summary>
+        /// <summary>The stand-in's record of how often the video was started, for the example to show.</summary>
         public int timesPlayed;
 
         public void Play() => timesPlayed++;

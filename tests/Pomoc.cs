@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Plays the jobs through the start's own scene (Hra) and reads what a player would see.</summary>
+/// <summary>Plays the levels through the example's own scene (Hra) and reads what a player would see.</summary>
 static class Pomoc
 {
     /// <summary>Plays the commands and returns what they printed.</summary>
